@@ -254,6 +254,8 @@ public partial class MainPage : ContentPage
 	{
 		InitializeComponent();
 
+		ListExamples();
+
 		OpenListFile();
 
 		EntryKeyboard();

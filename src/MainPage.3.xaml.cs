@@ -1,4 +1,3 @@
-using CommunityToolkit.Maui.Storage;
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -1,5 +1,3 @@
-using CommunityToolkit.Maui.Core.Primitives;
-using CommunityToolkit.Maui.Storage;
 using Microsoft.Maui.ApplicationModel;
 using Microsoft.Maui.Controls;
 using Microsoft.Maui.Controls.Shapes;

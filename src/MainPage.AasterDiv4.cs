@@ -4,10 +4,7 @@ using System.Diagnostics;
 using System.Timers;
 using System.Text.RegularExpressions;
 
-using CommunityToolkit.Maui.Core.Extensions;
 using Microsoft.Maui.Platform;
-using CommunityToolkit.Maui.Views;
-using CommunityToolkit.Maui.Animations;
 using Microsoft.Maui.Controls;
 using System.Text;
 
