@@ -140,11 +140,26 @@ public partial class MainPage : ContentPage
 		}
 	}
 
+	/// <summary>
+	/// Reads the saved puzzles list file, if there is one.
+	/// </summary>
 	void OpenListFile()
 	{
+		savedPuzzlesList = File.Exists(SavedPuzzlesFile) ? File.ReadAllText(SavedPuzzlesFile) : "";
 	}
 
+	/// <summary>
+	/// Number-only fields get the numeric keyboard, the others the text keyboard.
+	/// </summary>
 	void EntryKeyboard()
 	{
+		foreach (var entry in new InputView[] { InputTB, nonParticipantsEntry, charsAmountEntry })
+		{
+			entry.Keyboard = Keyboard.Text;
+		}
+		foreach (var entry in new InputView[] { baseEntry, removeZerosEntry })
+		{
+			entry.Keyboard = Keyboard.Numeric;
+		}
 	}
 }
