@@ -153,7 +153,8 @@ public partial class MainPage : ContentPage
 	/// </summary>
 	void EntryKeyboard()
 	{
-		foreach (var entry in new InputView[] { InputTB, nonParticipantsEntry, charsAmountEntry })
+		foreach (var entry in new InputView[] { InputTB, nonParticipantsEntry, charsAmountEntry, fromDigitsEntry,
+			digitRepeatEntry, termsDiffEntry, nCommonEntry, termDigitValuesEntry, evensOddsEntry })
 		{
 			entry.Keyboard = Keyboard.Text;
 		}

@@ -51,6 +51,9 @@ public partial class MainPage : ContentPage
 				case "Sub1": await alfaStarsSub(cts.Token); break;
 				case "Sqr": await alfaStarsFNASqr(cts.Token); break;
 			}
+			// A search that ends at once is awaited here before the texts it posted to the main
+			// thread are shown; they come first.
+			await Task.Yield();
 		}
 		catch (OperationCanceledException)
 		{
@@ -105,7 +108,7 @@ public partial class MainPage : ContentPage
 			strMaxLength = 5000;
 			return "Characters Amount: Sintax 2 5000";
 		}
-		return "";
+		return ReadTypedOptions();
 	}
 
 	/// <summary>

@@ -43,12 +43,7 @@ public class OptionTests
 		string hebrew = screen.Solve("Sub1", "pick examplePicker hsubExample_1", "check rtlCKB");
 
 		Assert.Equal(8, Screens.TotalSolutions(hebrew));
-		Assert.Equal(Solutions(latin), Solutions(hebrew));
-	}
-
-	static IEnumerable<string> Solutions(string output)
-	{
-		return output.Replace("\r", "").Split('\n').Where(l => l.StartsWith("  ") && l.Trim().All(char.IsDigit));
+		Assert.Equal(Screens.Solutions(latin), Screens.Solutions(hebrew));
 	}
 
 	[Fact]

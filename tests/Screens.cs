@@ -20,6 +20,16 @@ static class Screens
 		return screen.Do("show OutputTB");
 	}
 
+	/// <summary>
+	/// Each solution's numbers, top to bottom, as the report prints them.
+	/// </summary>
+	public static List<string[]> Solutions(string output)
+	{
+		return Regex.Split(output.Replace("\r", ""), @"Solution \d+\n").Skip(1)
+			.Select(s => Regex.Matches(s, @"^ +(\d+)$", RegexOptions.Multiline).Select(m => m.Groups[1].Value).ToArray())
+			.ToList();
+	}
+
 	public static int TotalSolutions(string output)
 	{
 		return int.Parse(Regex.Match(output, @"Total Solutions: (\d+)").Groups[1].Value);

@@ -25,6 +25,8 @@ public sealed class Screen
 		{
 			var mauiApp = MauiProgram.CreateMauiApp();
 			var app = (IApplication)mauiApp.Services.GetService(typeof(IApplication));
+			// A host runs one app; the tests start a new one for each screen.
+			Application.Current = (Application)app;
 			var window = (Window)app.CreateWindow(new ActivationState(new MauiContext(mauiApp.Services)));
 			return (ElraVel.MainPage)window.Page;
 		});
