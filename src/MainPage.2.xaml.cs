@@ -43,9 +43,9 @@ public partial class MainPage : ContentPage
 	/// </summary>
 	int baseX = 10;
 	/// <summary>
-	/// Has 10 slots, indexed 0 to 9, so it counts only the ten decimal digit values.
+	/// Has 36 slots, one per digit value 0 to 35, so it counts the digits of every base up to 35.
 	/// </summary>
-	int[] repititionValue = new int[10]; // 0-9
+	int[] repititionValue = new int[36]; // 0-35
 	/// <summary>
 	/// Holds 36 characters, one per digit value from 0 to 35. The character at index v is the
 	/// symbol for value v, so in base 12 the digits are "0123456789AB".
@@ -57,9 +57,9 @@ public partial class MainPage : ContentPage
 	// Set2Monitors
 	int[] nCommonCnt = new int[10];
 	/// <summary>
-	/// Has 10 entries, like nCommonCnt and repititionValue.
+	/// Has 36 entries, one per digit value, like repititionValue.
 	/// </summary>
-	int[] equalsCheckList = new int[10];
+	int[] equalsCheckList = new int[36];
 
 	string oddsEvensChecker = "";
 

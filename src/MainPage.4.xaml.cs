@@ -1377,7 +1377,7 @@ namespace ElraVel
                                                     }
                                                     // m starts just below the dividend position of the
                                                     // first digit brought down into row 4+2k. It moves
-                                                    // up by one per digit. Example: if earlier rows
+                                                    // up by one per digit; a written digit must equal it. Example: if earlier rows
                                                     // brought down 1 digit and this row brings down 2, m
                                                     // starts at index-1-2 and then takes index-2 and
                                                     // index-1.
@@ -1388,6 +1388,10 @@ namespace ElraVel
                                                         if (result2[4 + 2 * k][j1] == '*')
                                                         {
                                                             result2ints[4 + 2 * k][j1] = result2ints[0][m];
+                                                        }
+                                                        else if (items[result2ints[4 + 2 * k][j1]] != items[result2ints[0][m]])
+                                                        {
+                                                            goto ShowEtec;
                                                         }
                                                     }
                                                 }
@@ -1411,9 +1415,8 @@ namespace ElraVel
                                                     kerenIndex += 1;
                                                     operationResult = 0;
 
-                                                    // Near the end of the term list there is no further
-                                                    // row to shift into, so the output offset falls back
-                                                    // to 0.
+                                                    // The last row has no entry of its own here; its
+                                                    // offset is its brought-down count, set below.
                                                     if (nParticipantsItems_temp - k < 4)
                                                     {
                                                         optionalVal = 0;
@@ -1438,6 +1441,7 @@ namespace ElraVel
                                                         }
 
                                                         res2m = result2[k + 2].Length - carry;
+                                                        optionalVal = carry;
                                                     }
                                                     else
                                                     {
@@ -1511,11 +1515,11 @@ namespace ElraVel
                                                 {
                                                     // With a limit of 0, no term may have 0 as its last
                                                     // stored digit. Otherwise at most zeroTermsMax terms
-                                                    // may.
+                                                    // may. The quotient is skipped, as above.
                                                     if (zeroTermsMax == 0)
                                                     {
                                                         for (j1 = 0; j1 < nParticipantsItems_temp - 0; j1++)
-                                                            if (result2ints[j1][result2ints[j1].Length - 1] >= 0)
+                                                            if (j1 != 3 && result2ints[j1][result2ints[j1].Length - 1] >= 0)
                                                             {
                                                                 if (items[result2ints[j1][result2ints[j1].Length - 1]] == 0)
                                                                 {
@@ -1528,7 +1532,7 @@ namespace ElraVel
                                                         zeroTermsCnt = 0;
                                                         for (j1 = 0; j1 < result2.Length; j1++)
                                                         {
-                                                            if (result2ints[j1][result2ints[j1].Length - 1] >= 0)
+                                                            if (j1 != 3 && result2ints[j1][result2ints[j1].Length - 1] >= 0)
                                                             {
                                                                 if (items[result2ints[j1][result2ints[j1].Length - 1]] == 0)
                                                                 {

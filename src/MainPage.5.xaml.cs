@@ -758,9 +758,10 @@ public partial class MainPage : ContentPage
                                     else
                                         startX2 = RowPositionValues[resultArray[2][maxLength - 1]];
                                     // Subtraction is only tried when row 1's top digit is at least
-                                    // row 2's top digit, so row 3 is never negative. c2 is the
-                                    // borrow, -1 or 0. For example, in base 10, 3 - 7 gives 3 + 10
-                                    // - 7 = 6 with a borrow of -1.
+                                    // row 2's top digit; a borrow left after the top column means
+                                    // row 3 would be negative. c2 is the borrow, -1 or 0. For
+                                    // example, in base 10, 3 - 7 gives 3 + 10 - 7 = 6 with a borrow
+                                    // of -1.
                                     if (startY >= startX2)
                                     {
                                         c2 = 0;
@@ -803,6 +804,8 @@ public partial class MainPage : ContentPage
                                                 resultArray[3][i] = Array.IndexOf(RowPositionValues, result);
                                             }
                                         }
+                                        if (c2 < 0)
+                                            goto TryAnotherComb;
 
                                         for (i = 0; i < inputPuzzle[3].Length; i++)
                                             realValuesInputPuzzle[3][i] = resultArray[3][i];

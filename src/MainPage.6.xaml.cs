@@ -820,6 +820,8 @@ namespace ElraVel
                                                         {
                                                             slots[2][0] = Array.IndexOf(digitMap, product);
                                                         }
+                                                        if (terms[3][2] != '*' && digitMap[slots[3][2]] != hi * baseX + prevDigit - product)
+                                                            goto nextCombination;
                                                         slots[3][2] = Array.IndexOf(digitMap, hi * baseX + prevDigit - product);
                                                     }
                                                     // Even-length square with a two-digit first
@@ -862,11 +864,13 @@ namespace ElraVel
                                                         lowPart = diff % baseX; highPart = diff / baseX;
                                                         if (terms[3].Length > 2)
                                                         {
+                                                            if (terms[3][2] != '*' && digitMap[slots[3][2]] != lowPart)
+                                                                goto nextCombination;
                                                             slots[3][2] = Array.IndexOf(digitMap, lowPart);
                                                         }
                                                         if (terms[3].Length > 3)
                                                         {
-                                                            if (diff < baseX)
+                                                            if (diff < baseX || (terms[3][3] != '*' && digitMap[slots[3][3]] != highPart))
                                                                 goto nextCombination;
                                                             slots[3][3] = Array.IndexOf(digitMap, highPart);
                                                         }
@@ -965,11 +969,15 @@ namespace ElraVel
                                                     // Copies the square's digit pairs into the rows that
                                                     // hold the remainder-so-far (rows hi, hi-2, ...).
                                                     // Each pair of square digits is brought down beside
-                                                    // the running remainder, two digits per root digit.
+                                                    // the running remainder, two digits per root digit;
+                                                    // a letter written there must hold the same digit.
                                                     hi = terms[0].Length * 2 - 1;
                                                     idx = 0;
                                                     for (j = 0; j < terms[0].Length - 1; j++)
                                                     {
+                                                        if ((terms[hi - 2 * j][0] != '*' && digitMap[slots[hi - 2 * j][0]] != digitMap[slots[1][idx]]) ||
+                                                            (terms[hi - 2 * j][1] != '*' && digitMap[slots[hi - 2 * j][1]] != digitMap[slots[1][idx + 1]]))
+                                                            goto nextCombination;
                                                         slots[hi - 2 * j][0] = slots[1][idx]; 
                                                         idx++;
                                                         slots[hi - 2 * j][1] = slots[1][idx];

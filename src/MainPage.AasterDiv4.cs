@@ -1085,7 +1085,8 @@ public partial class MainPage : ContentPage
 											quotPos = charsTbl[3].Length - 2;
 
 											// Copies the brought-down dividend digits into the low
-											// positions of each remainder that are still stars.
+											// positions of each remainder that are still stars; a
+											// written digit there must equal the dividend's.
 											for (i = 0; i < cycleLengths.Count; i++)
 											{
 												tempVar2 = 0;
@@ -1100,6 +1101,10 @@ public partial class MainPage : ContentPage
 													if (charsTbl[4 + 2 * i][j] == '*')
 													{
 														inpTbl[4 + 2 * i][j] = inpTbl[0][pos];
+													}
+													else if (digitsCArray[inpTbl[4 + 2 * i][j]] != digitsCArray[inpTbl[0][pos]])
+													{
+														goto LblLoopKiller;
 													}
 												}
 											}
@@ -1136,6 +1141,7 @@ public partial class MainPage : ContentPage
 														indx2 = 0;
 													}
 													subLen = charsTbl[i + 2].Length - indx2;
+													tempVar2 = indx2;
 												}
 												else
 												{
@@ -1273,13 +1279,14 @@ public partial class MainPage : ContentPage
 												}
 											}
 
+											// The quotient is skipped here too.
 											if (disAllow_zeros)
 											{
 												if (zeroTermsMax == 0)
 												{
 													for (i = 0; i < tempVar; i++)
 													{
-														if (inpTbl[i][inpTbl[i].Length - 1] >= 0)
+														if (i != 3 && inpTbl[i][inpTbl[i].Length - 1] >= 0)
 														{
 															if (digitsCArray[inpTbl[i][inpTbl[i].Length - 1]] == 0)
 															{
@@ -1293,7 +1300,7 @@ public partial class MainPage : ContentPage
 													zeroTermsCnt = 0;
 													for (i = 0; i < tempVar; i++)
 													{
-														if (inpTbl[i][inpTbl[i].Length - 1] >= 0)
+														if (i != 3 && inpTbl[i][inpTbl[i].Length - 1] >= 0)
 														{
 															if (digitsCArray[inpTbl[i][inpTbl[i].Length - 1]] == 0)
 															{

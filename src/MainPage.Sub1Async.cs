@@ -160,12 +160,11 @@ public partial class MainPage : ContentPage
                     if (ar[i].Length > maxLen)
                         maxLen = ar[i].Length;
                 thisMsg = "Invalid Input";
-                // ar[m1 - 1] is one of the terms measured for maxLen, so it cannot be longer than
-                // maxLen.
-                if (ar[m1 - 1].Length > maxLen)
+                // The minuend ar[0] must be the longest term, or the difference would be negative.
+                if (ar[0].Length < maxLen)
                 {
                     MainThread.BeginInvokeOnMainThread(() => { OutputTB.Text = OutputTB.Text + "\r\n\r\n" + thisMsg + "\r\n\r\n"; });
-
+                    return;
                 }
                 // Only two operands and a result are supported; more terms stop the search.
                 if (m1 > 3)
