@@ -51,8 +51,8 @@ public partial class MainPage : ContentPage
 				case "Sub1": await alfaStarsSub(cts.Token); break;
 				case "Sqr": await alfaStarsFNASqr(cts.Token); break;
 			}
-			// A search that ends at once is awaited here before the texts it posted to the main
-			// thread are shown; they come first.
+			// The texts a search posted to the main thread come before its results, also when it
+			// ended before it was awaited.
 			await Task.Yield();
 		}
 		catch (OperationCanceledException)
@@ -62,6 +62,7 @@ public partial class MainPage : ContentPage
 		finally
 		{
 			ShowResults(canceled || IsBreakApp);
+			cts.Dispose();
 			cts = null;
 			startBtn.Text = "Start";
 		}
@@ -74,7 +75,6 @@ public partial class MainPage : ContentPage
 	{
 		if (!int.TryParse(baseEntry.Text, out baseX) || baseX < 2 || baseX > 35)
 		{
-			baseX = 10;
 			return "Calculation base: enter a number\r\n(1 < base < 36)";
 		}
 
@@ -84,7 +84,6 @@ public partial class MainPage : ContentPage
 		}
 		else if (!int.TryParse(nonParticipantsEntry.Text, out nonParticipantsNum) || nonParticipantsNum < 0 || nonParticipantsNum > baseX)
 		{
-			nonParticipantsNum = baseX;
 			return "None Participants Digits: enter Any\r\nor a number from 0 to the base";
 		}
 
@@ -104,8 +103,6 @@ public partial class MainPage : ContentPage
 		if (amount.Length != 2 || !int.TryParse(amount[0], out nResults) || !int.TryParse(amount[1], out strMaxLength)
 			|| nResults < 1 || strMaxLength < 1)
 		{
-			nResults = 1;
-			strMaxLength = 5000;
 			return "Characters Amount: Sintax 2 5000";
 		}
 		return ReadTypedOptions();
@@ -170,7 +167,6 @@ public partial class MainPage : ContentPage
 		Directory.CreateDirectory(Path.GetDirectoryName(SavedPuzzlesFile));
 		File.AppendAllText(SavedPuzzlesFile, $"Puzzle {nSaves}\r\n{Get_InputTB_Text()}\r\n\r\n");
 		nSaves++;
-		OpenListFile();
 	}
 
 	void OnOpenTapped(object sender, TappedEventArgs e)
