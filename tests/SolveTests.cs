@@ -59,6 +59,14 @@ public class SolveTests
 	}
 
 	[Fact]
+	public void KeyboardGlyphsAreReadAsASpaceAndADeletion()
+	{
+		string output = Screen.Start().Solve("Sub1", "type InputTB \u2423ab\u232Bb\nba\n--\n*");
+
+		Assert.Equal(7, Screens.TotalSolutions(output));
+	}
+
+	[Fact]
 	public void CancelStopsTheSearchWithItsReport()
 	{
 		var screen = Screen.Start();
