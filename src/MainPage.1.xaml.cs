@@ -134,9 +134,9 @@ public partial class MainPage : ContentPage
 
 	void OnExamplePicked(object sender, EventArgs e)
 	{
-		if (examplePicker.SelectedIndex >= 0)
+		if (examplePicker.SelectedItem is string name)
 		{
-			InputTB.Text = (string)ExampleFields()[examplePicker.SelectedIndex].GetValue(this);
+			InputTB.Text = (string)GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(this);
 		}
 	}
 
