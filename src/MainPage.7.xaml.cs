@@ -24,6 +24,8 @@ public partial class MainPage : ContentPage
 		strOutputTBText = "";
 		canceledOutputTBText2 = "";
 		lastSegOfStrOutputTBText = "";
+		// The solvers reset only the slots below the run's base: no count of a larger base stays.
+		Array.Clear(equalsCheckList);
 
 		thisMsg = ReadOptions();
 		if (thisMsg != "")

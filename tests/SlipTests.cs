@@ -22,6 +22,18 @@ public class SlipTests
 	}
 
 	[Fact]
+	public void TermsDiffDigitsKeepsNoCountFromARunInALargerBase()
+	{
+		string[] smallerBase = { "type InputTB ***\\n **\\n---\\n **", "check fromToCKB", "type termsDiffEntry =2 0 1 2 " };
+		int fresh = Screens.TotalSolutions(Screen.Start().Solve("Sub1", smallerBase));
+		var screen = Screen.Start();
+		Assert.Equal(1, Screens.TotalSolutions(screen.Solve("Sub1", "type InputTB AA5\\n 14\\n---\\nA91", DigitsItself,
+			"type termsDiffEntry =3 0 1 2 ", "type baseEntry 12")));
+
+		Assert.Equal(fresh, Screens.TotalSolutions(screen.Solve("Sub1", [.. smallerBase, "uncheck digitsItselfCKB", "type baseEntry 10"])));
+	}
+
+	[Fact]
 	public void AdSbRejectsANegativeDifference()
 	{
 		var solutions = Screens.Solutions(Screen.Start().Solve("AdSb", "type InputTB 25\\n--\\n1*\\n1*\\n--\\n**",
