@@ -240,8 +240,8 @@ namespace ElraVel
 
                 string tempResult;
                 // In right-to-left mode the first two and the next two terms come in swapped
-                // order. They are swapped back here so that the indices match: 0 dividend, 1
-                // divisor, 2 first product, 3 quotient.
+                // order. They are swapped back here, in result too, so that the indices match: 0
+                // dividend, 1 divisor, 2 first product, 3 quotient.
                 if (bL2RAlfaBet == false)//right to left
                 {
                     tempResult = result_temp[0];
@@ -250,6 +250,12 @@ namespace ElraVel
                     tempResult = result_temp[2];
                     result_temp[2] = result_temp[3];
                     result_temp[3] = tempResult;
+                    tempResult = result[0];
+                    result[0] = result[1];
+                    result[1] = tempResult;
+                    tempResult = result[2];
+                    result[2] = result[3];
+                    result[3] = tempResult;
                 }
 
                 // calculate correct input
@@ -774,7 +780,7 @@ namespace ElraVel
                 else if (IsPureAlpha)
                 {
                     digitsSpot = 0;
-                    digitsstarSpotI = indexD + indexS;
+                    digitsstarSpotI = indexD + indexS - 1;
                 }
                 else
                 {
@@ -804,9 +810,11 @@ namespace ElraVel
                     $"\r\n baseX = {baseX}";
                 strOutputTBText += "\r\n--------------\r\n";
 
+                // The worker goes on adding solutions to strOutputTBText; the window gets the header alone.
+                string resultsSetHeader = strOutputTBText;
                 MainThread.BeginInvokeOnMainThread(new Action(() =>
                 {
-                    OutputTB.Text += strOutputTBText;
+                    OutputTB.Text += resultsSetHeader;
                 }));
 
                 canceledOutputTBText = "--------------\r\n";
@@ -814,7 +822,7 @@ namespace ElraVel
                     $"\r\n baseX = {baseX}";
                 canceledOutputTBText += "\r\n--------------\r\n";
 
-                progressBar.Progress = 0;
+                MainThread.BeginInvokeOnMainThread(new Action(() => { progressBar.Progress = 0; }));
                 int nComs;
                 int nComs2;
                 // With only literal digits and no letters, there are no combinations to walk, but
@@ -2143,7 +2151,7 @@ namespace ElraVel
                         IsAlphaMode = false;
                     }
 
-                progressBar.Progress = 0;
+                MainThread.BeginInvokeOnMainThread(new Action(() => { progressBar.Progress = 0; }));
             }
             }, ct);
         }

@@ -226,7 +226,7 @@ public partial class MainPage : ContentPage
                     );
                     return;
                 }
-                if (rowsCnt > 4)
+                if (rowsCnt != 4)
                 {
                     thisMsg = "Wrong Input Correct \r\n and try again";
                     MainThread.BeginInvokeOnMainThread(() =>
@@ -538,7 +538,7 @@ public partial class MainPage : ContentPage
                 else if (IsPureAlpha)
                 {
                     start = 0;
-                    unLockedRange = z1 + startY;
+                    unLockedRange = z1 + startY - 1;
                 }
                 else
                 {
@@ -564,15 +564,17 @@ public partial class MainPage : ContentPage
                 strOutputTBText = "--------------\r\n";
                 strOutputTBText = $"{strOutputTBText} AdSb Results Set {solutionsGroup}\r\n baseX = {baseX}";
                 strOutputTBText += "\r\n--------------\r\n";
+                // The worker goes on adding solutions to strOutputTBText; the window gets the header alone.
+                string resultsSetHeader = strOutputTBText;
                 MainThread.BeginInvokeOnMainThread(() =>
                 {
-                    OutputTB.Text += strOutputTBText;
+                    OutputTB.Text += resultsSetHeader;
                 }
                 );
                 canceledOutputTBText = "--------------\r\n";
                 canceledOutputTBText = $"{canceledOutputTBText} AdSb Results Set {solutionsGroup}\r\n baseX = {baseX}";
                 canceledOutputTBText += "\r\n--------------\r\n";
-                progressBar.Progress = 0;
+                MainThread.BeginInvokeOnMainThread(() => { progressBar.Progress = 0; });
                 // When the puzzle digits themselves fix every letter, there is no variation list,
                 // but one pass over the fixed assignment is still needed. The later digitFinish =
                 // 1 then makes that pass a single scan.
@@ -1303,7 +1305,7 @@ public partial class MainPage : ContentPage
                     IsAlphaMode = false;
                 //this stuff makes scope of things fetchable to all rooted tasks and 
                 //put is to the original state
-                progressBar.Progress = 0;
+                MainThread.BeginInvokeOnMainThread(() => { progressBar.Progress = 0; });
             }
         }, ct);
     }

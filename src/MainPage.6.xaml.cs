@@ -105,6 +105,15 @@ namespace ElraVel
                         sqrtFloor = j;
                     }
                     int sqrtCeil = sqrtFloor + 1, sqrtCeilSquared = sqrtCeil * sqrtCeil;
+                    // The root and its square are needed before any row is read.
+                    if (termsCount < 2)
+                    {
+                        thisMsg = "Wrong Input Correct \r\n and try again";
+                        MainThread.BeginInvokeOnMainThread(() => {
+                            OutputTB.Text += "\r\n\r\n" + thisMsg + "\r\n\r\n";
+                        });
+                        return;
+                    }
                     if (isOddLength)
                         isOddLength = false;
                     if (termStrings[1].Length % 2 > 0)
@@ -463,7 +472,7 @@ namespace ElraVel
                     else if (IsPureAlpha)
                     {
                         rangeFrom = 0;
-                        rangeTo = freeLettersCount + puzzleDigitsCount;
+                        rangeTo = freeLettersCount + puzzleDigitsCount - 1;
                     }
                     else
                     {
@@ -476,13 +485,15 @@ namespace ElraVel
                     strOutputTBText = "--------------\r\n";
                     strOutputTBText += " Sqr Results Set " + solutionsGroup.ToString() + $"\r\n baseX = {baseX}";
                     strOutputTBText += "\r\n--------------\r\n";
+                    // The worker goes on adding solutions to strOutputTBText; the window gets the header alone.
+                    string resultsSetHeader = strOutputTBText;
                     MainThread.BeginInvokeOnMainThread(() => {
-                        OutputTB.Text += strOutputTBText;
+                        OutputTB.Text += resultsSetHeader;
                     });
                     canceledOutputTBText = "--------------\r\n";
                     canceledOutputTBText += " Sqr Results Set " + solutionsGroup.ToString() + $"\r\n baseX = {baseX}";
                     canceledOutputTBText += "\r\n--------------\r\n";
-                    progressBar.Progress = 0;
+                    MainThread.BeginInvokeOnMainThread(() => { progressBar.Progress = 0; });
 
                     if (usePuzzleDigitsItself && freeLettersCount == 0)
                     {
@@ -1632,7 +1643,7 @@ namespace ElraVel
                 }
                 finally
                 { if (!fromToCKB.IsChecked) { IsFromToSetToZero = false; } if (!alphaCKB.IsChecked) { IsAlphaMode = false; }
-                  AllowStartWithZero = false; progressBar.Progress = 0;
+                  AllowStartWithZero = false; MainThread.BeginInvokeOnMainThread(() => { progressBar.Progress = 0; });
                 }
             }, ct);
         }

@@ -210,8 +210,8 @@ public partial class MainPage : ContentPage
 				}
 
 				// In right-to-left alphabet mode the first two terms and the next two terms swap
-				// places, so index 0 is always the dividend, 1 the divisor, 2 the first product
-				// and 3 the quotient from here on.
+				// places, in strChkChars3 too, so index 0 is always the dividend, 1 the divisor, 2
+				// the first product and 3 the quotient from here on.
 				if (!bL2RAlfaBet)
 				{
 					halfDigsTxt = chkChars2[0];
@@ -220,6 +220,12 @@ public partial class MainPage : ContentPage
 					halfDigsTxt = chkChars2[2];
 					chkChars2[2] = chkChars2[3];
 					chkChars2[3] = halfDigsTxt;
+					halfDigsTxt = strChkChars3[0];
+					strChkChars3[0] = strChkChars3[1];
+					strChkChars3[1] = halfDigsTxt;
+					halfDigsTxt = strChkChars3[2];
+					strChkChars3[2] = strChkChars3[3];
+					strChkChars3[3] = halfDigsTxt;
 				}
 
 				// Derives the count of zero quotient digits from the term count. Example: 8 terms
@@ -687,7 +693,7 @@ public partial class MainPage : ContentPage
 				else if (IsPureAlpha)
 				{
 					dOptionNum = 0;
-					maxOption = alphaValsCnt + digitValsCnt;
+					maxOption = alphaValsCnt + digitValsCnt - 1;
 				}
 				else
 				{
@@ -715,9 +721,11 @@ public partial class MainPage : ContentPage
 				strOutputTBText += " Div4 Results Set " + solutionsGroup.ToString();
 				strOutputTBText += "\r\n" + $" baseX = {baseX}";
 				strOutputTBText += "\r\n--------------\r\n";
+				// The worker goes on adding solutions to strOutputTBText; the window gets the header alone.
+				string resultsSetHeader = strOutputTBText;
 				MainThread.BeginInvokeOnMainThread(() =>
 				{
-					OutputTB.Text += strOutputTBText;
+					OutputTB.Text += resultsSetHeader;
 				});
 
 				canceledOutputTBText = "--------------\r\n";
@@ -726,7 +734,7 @@ public partial class MainPage : ContentPage
 				canceledOutputTBText += "\r\n--------------\r\n";
 
 
-				progressBar.Progress = 0;
+				MainThread.BeginInvokeOnMainThread(() => { progressBar.Progress = 0; });
 
 				if (usePuzzleDigitsItself)
 				{
@@ -1846,7 +1854,7 @@ public partial class MainPage : ContentPage
 					IsFromToSetToZero = false;
 				if (!alphaCKB.IsChecked)
 					IsAlphaMode = false;
-				progressBar.Progress = 0;
+				MainThread.BeginInvokeOnMainThread(() => { progressBar.Progress = 0; });
 
 			}
 		}, ct);

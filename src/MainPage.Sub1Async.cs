@@ -166,8 +166,8 @@ public partial class MainPage : ContentPage
                     MainThread.BeginInvokeOnMainThread(() => { OutputTB.Text = OutputTB.Text + "\r\n\r\n" + thisMsg + "\r\n\r\n"; });
                     return;
                 }
-                // Only two operands and a result are supported; more terms stop the search.
-                if (m1 > 3)
+                // Only two operands and a result are supported; more or fewer terms stop the search.
+                if (m1 != 3)
                 {
                     thisMsg = "Wrong Input Correct \r\n and try again";
                     MainThread.BeginInvokeOnMainThread(() => { OutputTB.Text = OutputTB.Text + "\r\n\r\n" + thisMsg + "\r\n\r\n"; });
@@ -447,7 +447,7 @@ public partial class MainPage : ContentPage
                 else if (IsPureAlpha == true)
                 {
                     minIndx = 0;
-                    maxIndx = lettersCnt + m;
+                    maxIndx = lettersCnt + m - 1;
                 }
                 else
                 {
@@ -476,7 +476,9 @@ public partial class MainPage : ContentPage
                 strOutputTBText += " Sub1 Results Set " + solutionsGroup.ToString();
                 strOutputTBText += $"\r\n baseX = {baseX}";
                 strOutputTBText += "\r\n--------------\r\n";
-                MainThread.BeginInvokeOnMainThread(() => { OutputTB.Text += strOutputTBText; });
+                // The worker goes on adding solutions to strOutputTBText; the window gets the header alone.
+                string resultsSetHeader = strOutputTBText;
+                MainThread.BeginInvokeOnMainThread(() => { OutputTB.Text += resultsSetHeader; });
 
                 // The cancel header is built ahead of the search so a cancel report can be written
                 // from inside the loops.
@@ -485,7 +487,7 @@ public partial class MainPage : ContentPage
                 canceledOutputTBText += $"\r\n baseX = {baseX}";
                 canceledOutputTBText += "\r\n--------------\r\n";
 
-                progressBar.Progress = 0;
+                MainThread.BeginInvokeOnMainThread(() => { progressBar.Progress = 0; });
                 // With puzzle digits and no letters there is no permutation, so the search makes
                 // one pass with a single letter level.
                 if (usePuzzleDigitsItself == true && lettersCnt == 0)
@@ -1036,7 +1038,7 @@ public partial class MainPage : ContentPage
                     IsFromToSetToZero = false;
                 if (alphaCKB.IsChecked == false)
                     IsAlphaMode = false;
-                progressBar.Progress = 0;
+                MainThread.BeginInvokeOnMainThread(() => { progressBar.Progress = 0; });
             }
         }, ct);
     }

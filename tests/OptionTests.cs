@@ -1,3 +1,4 @@
+using System.Text.RegularExpressions;
 using ElraVel.Host;
 using Xunit;
 
@@ -46,6 +47,27 @@ public class OptionTests
 		Assert.Equal(Screens.Solutions(latin), Screens.Solutions(hebrew));
 	}
 
+	[Theory]
+	[InlineData("Div3")]
+	[InlineData("Div4")]
+	public void RightToLeftChecksEvensAndOddsOnTheirOwnTerms(string op)
+	{
+		var screen = Screen.Start();
+		screen.Do("check evensOddsCKB");
+		screen.Do("type charsAmountEntry 1 1000000");
+		string latin = screen.Solve(op, "type InputTB OOE | OE\\n      --\\nOE    OO\\n--\\n OE\\n OE\\n --");
+
+		string hebrew = screen.Solve(op, "type InputTB EO | EOO\\n--\\nOO    EO\\n      --\\n      EO\\n      EO\\n      --", "check rtlCKB");
+
+		Assert.Equal(55, Screens.TotalSolutions(hebrew));
+		Assert.Equal(Divisions(latin), Divisions(hebrew));
+	}
+
+	static IEnumerable<string> Divisions(string output)
+	{
+		return Regex.Matches(output, @"\d+ \| \d+").Select(m => m.Value).Order();
+	}
+
 	[Fact]
 	public void DigitItselfValueKeepsTheWrittenDigits()
 	{
@@ -70,6 +92,17 @@ public class OptionTests
 		Assert.Equal(8, Screens.TotalSolutions(output));
 		Assert.Contains("Alpha Pure", screen.Do("show alphaLbl"));
 		Assert.Equal("hidden", screen.Do("show popupPanel"));
+	}
+
+	[Theory]
+	[InlineData("Div3", "ab* | a*\\n      --\\na*    **\\n--\\n **\\n **\\n --", 1)]
+	[InlineData("Div4", "ab* | a*\\n      --\\na*    **\\n--\\n **\\n **\\n --", 1)]
+	[InlineData("AdSb", "a**\\n---\\n*b\\n*a\\n--\\n**", 1)]
+	[InlineData("Sub1", "ab*\\n b*\\n---\\n **", 8)]
+	[InlineData("Sqr", "a*\\n----\\nb***\\n*\\n-\\n***\\n***\\n---", 1)]
+	public void AlphaPureStarsTakeOnlyTheLettersDigits(string op, string puzzle, int total)
+	{
+		Assert.Equal(total, Screens.TotalSolutions(Screen.Start().Solve(op, "type InputTB " + puzzle, "doubletap alphaLbl")));
 	}
 
 	[Fact]

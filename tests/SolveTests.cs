@@ -85,6 +85,20 @@ public class SolveTests
 		Assert.Equal("Start", screen.Do("show startBtn"));
 	}
 
+	[Theory]
+	[InlineData("Div3", "pick examplePicker divExample_5")]
+	[InlineData("Div4", "pick examplePicker divExample_5")]
+	[InlineData("AdSb", "pick examplePicker adsbExample_1")]
+	[InlineData("Sub1", "type InputTB ab\\nba\\n--\\n*")]
+	[InlineData("Sqr", "pick examplePicker sqrExample_10")]
+	public void TheProgressBarIsEmptyAgainAfterEachRun(string op, string puzzle)
+	{
+		var screen = Screen.Start();
+		screen.Solve(op, puzzle);
+
+		Assert.Equal("0", screen.Do("show progressBar"));
+	}
+
 	[Fact]
 	public void CharactersAmountKeepsResultsSetsAndCutsTheText()
 	{

@@ -28,7 +28,19 @@ public sealed class Screen
 			// A host runs one app; the tests start a new one for each screen.
 			Application.Current = (Application)app;
 			var window = (Window)app.CreateWindow(new ActivationState(new MauiContext(mauiApp.Services)));
-			return (ElraVel.MainPage)window.Page;
+			var page = (ElraVel.MainPage)window.Page;
+			// A phone's views belong to its UI thread: a change made on another thread throws, here too.
+			foreach (var element in page.GetVisualTreeDescendants().OfType<BindableObject>())
+			{
+				element.PropertyChanging += (sender, e) =>
+				{
+					if (ui.IsDispatchRequired)
+					{
+						throw new InvalidOperationException($"{e.PropertyName} changed off the UI thread");
+					}
+				};
+			}
+			return page;
 		});
 		return new Screen(ui, page);
 	}
