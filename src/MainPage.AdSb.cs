@@ -591,7 +591,7 @@ public partial class MainPage : ContentPage
                 // Outer loop over digit variations; progress is the fraction of variations done.
                 for (m = 0; m < p; m++)
                 {
-                    progValue = ((double)m) / p;
+                    progValue = (double)m / p;
                     MainThread.BeginInvokeOnMainThread(() =>
                     {
                         progressBar.Progress = progValue;

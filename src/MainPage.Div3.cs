@@ -95,10 +95,10 @@ namespace ElraVel
                 if (match.Success)
                 {
                     thisMsg = "Only these \r\n char allowed-x*|";
-                    MainThread.BeginInvokeOnMainThread(new Action(() =>
+                    MainThread.BeginInvokeOnMainThread(() =>
                     {
                         OutputTB.Text += "\r\n" + "\r\n" + thisMsg + "\r\n" + "\r\n";
-                    }));
+                    });
                     return;
                 }
 
@@ -119,10 +119,10 @@ namespace ElraVel
                 if (!IsDivOperator())
                 {
                     thisMsg = "Wrong Operator Correct \r\n and try again";
-                    MainThread.BeginInvokeOnMainThread(new Action(() =>
+                    MainThread.BeginInvokeOnMainThread(() =>
                     {
                         OutputTB.Text += "\r\n" + "\r\n" + thisMsg + "\r\n" + "\r\n";
-                    }));
+                    });
                     return;
                 }
 
@@ -283,10 +283,10 @@ namespace ElraVel
                 {
                     thisMsg = "Wrong Input Or \r\n Wrong Options";
                     thisTitle = "Cryptarithm Solver : Dana Corin : ";
-                    MainThread.BeginInvokeOnMainThread(new Action(() =>
+                    MainThread.BeginInvokeOnMainThread(() =>
                     {
                         OutputTB.Text += "\r\n" + "\r\n" + thisMsg + "\r\n" + "\r\n";
-                    }));
+                    });
                     return;
                 }
 
@@ -309,10 +309,10 @@ namespace ElraVel
                 {
                     thisMsg = "Wrong Input Correct \r\n and try again";
                     thisTitle = "Cryptarithm Solver : Dana Corin : ";
-                    MainThread.BeginInvokeOnMainThread(new Action(() =>
+                    MainThread.BeginInvokeOnMainThread(() =>
                     {
                         OutputTB.Text += "\r\n" + "\r\n" + thisMsg + "\r\n" + "\r\n";
-                    }));
+                    });
                     return;
                 }
 
@@ -648,7 +648,7 @@ namespace ElraVel
                         {
                             if (Regex.IsMatch(result2[i][j1].ToString(), sPaterrnN[baseX]))
                             {
-                                isT = System.Array.IndexOf(digitsItself, result2[i][j1]);
+                                isT = Array.IndexOf(digitsItself, result2[i][j1]);
                                 if (!uniqDigitNumbers.Contains(isT))
                                 {
                                     uniqDigitNumbers.Add(isT);
@@ -812,17 +812,17 @@ namespace ElraVel
 
                 // The worker goes on adding solutions to strOutputTBText; the window gets the header alone.
                 string resultsSetHeader = strOutputTBText;
-                MainThread.BeginInvokeOnMainThread(new Action(() =>
+                MainThread.BeginInvokeOnMainThread(() =>
                 {
                     OutputTB.Text += resultsSetHeader;
-                }));
+                });
 
                 canceledOutputTBText = "--------------\r\n";
                 canceledOutputTBText += " Div3 Results Set " + solutionsGroup.ToString() +
                     $"\r\n baseX = {baseX}";
                 canceledOutputTBText += "\r\n--------------\r\n";
 
-                MainThread.BeginInvokeOnMainThread(new Action(() => { progressBar.Progress = 0; }));
+                MainThread.BeginInvokeOnMainThread(() => { progressBar.Progress = 0; });
                 int nComs;
                 int nComs2;
                 // With only literal digits and no letters, there are no combinations to walk, but
@@ -846,11 +846,11 @@ namespace ElraVel
                 for (nComs2 = 0; nComs2 < nComs; nComs2++)
                 {
                     
-                    progValue = (double)nComs2 / (double)nComs;
-                    MainThread.BeginInvokeOnMainThread(new Action(() =>
+                    progValue = (double)nComs2 / nComs;
+                    MainThread.BeginInvokeOnMainThread(() =>
                     {
                         progressBar.Progress = progValue;
-                    }));
+                    });
 
                     if (!usePuzzleDigitsItself)
                     {
@@ -1189,7 +1189,7 @@ namespace ElraVel
                                                                         goto ShowEtec;
                                                                     }
                                                                 }
-                                                                result2ints[2 * m + index][j2 + 1] = System.Array.IndexOf(items, residue);
+                                                                result2ints[2 * m + index][j2 + 1] = Array.IndexOf(items, residue);
                                                             }
                                                         }
                                                         if (result2[2 * m + index][j2] != '*')
@@ -1213,7 +1213,7 @@ namespace ElraVel
                                                                     goto ShowEtec;
                                                                 }
                                                             }
-                                                            result2ints[2 * m + index][j2] = System.Array.IndexOf(items, k);
+                                                            result2ints[2 * m + index][j2] = Array.IndexOf(items, k);
                                                         }
                                                     }
                                                 }
@@ -1307,7 +1307,7 @@ namespace ElraVel
                                                             goto ShowEtec;
                                                         }
                                                     }
-                                                    result2ints[0][j1] = System.Array.IndexOf(items, k);
+                                                    result2ints[0][j1] = Array.IndexOf(items, k);
                                                 }
 
                                             }
@@ -1369,7 +1369,7 @@ namespace ElraVel
                                                                 goto ShowEtec;
                                                             }
                                                         }
-                                                        result2ints[4][j2 + zeroValues2Terms[0]] = System.Array.IndexOf(items, operationZero2Terms3);
+                                                        result2ints[4][j2 + zeroValues2Terms[0]] = Array.IndexOf(items, operationZero2Terms3);
                                                     }
                                                 }
 
@@ -1489,7 +1489,7 @@ namespace ElraVel
                                                                     goto ShowEtec;
                                                                 }
                                                             }
-                                                            result2ints[k + 2][j1 + optionalVal] = System.Array.IndexOf(items, operationZero2Terms3);
+                                                            result2ints[k + 2][j1 + optionalVal] = Array.IndexOf(items, operationZero2Terms3);
                                                         }
                                                     }
                                                 }
@@ -1926,9 +1926,7 @@ namespace ElraVel
                                                         string tempS = "";
                                                         for (j1 = 0; j1 < result2ints[i].Length; j1++)
                                                         {
-                                                            var zm = tempS;
-                                                            var zm1 = allSystemBasesNum[items[result2ints[i][j1]]];
-                                                            tempS = zm + zm1;
+                                                            tempS += allSystemBasesNum[items[result2ints[i][j1]]];
                                                         }
                                                         outputText[i] = tempS;
                                                         // Stored terms are units-first, so they are reversed
@@ -2001,10 +1999,10 @@ namespace ElraVel
                                                         if (solutionNum == 1)
                                                         {
                                                             firstSolution = StreamWriteLine;
-                                                            MainThread.BeginInvokeOnMainThread(new Action(() =>
+                                                            MainThread.BeginInvokeOnMainThread(() =>
                                                             {
                                                                 OutputTB.Text = firstSolution + "\r\n";
-                                                            }));
+                                                            });
                                                         }
 
                                                     }
@@ -2151,7 +2149,7 @@ namespace ElraVel
                         IsAlphaMode = false;
                     }
 
-                MainThread.BeginInvokeOnMainThread(new Action(() => { progressBar.Progress = 0; }));
+                MainThread.BeginInvokeOnMainThread(() => { progressBar.Progress = 0; });
             }
             }, ct);
         }

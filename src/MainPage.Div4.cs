@@ -761,7 +761,7 @@ public partial class MainPage : ContentPage
 
 				for (fCount2 = 0; fCount2 < fCount; fCount2++)
 				{
-					progValue = (double)fCount2 / (double)fCount;
+					progValue = (double)fCount2 / fCount;
 					MainThread.BeginInvokeOnMainThread(() =>
 					{
 						progressBar.Progress = progValue;

@@ -95,7 +95,7 @@ public partial class MainPage : ContentPage
 	/// Set to int.MaxValue, so by default the search never stops early because of how many
 	/// solutions it has found.
 	/// </summary>
-	int breakAfterSoulutionNum = 2147483647;
+	int breakAfterSoulutionNum = int.MaxValue;
 
 	int nnFontSize = 18;
 	/// <summary>
