@@ -900,7 +900,7 @@ namespace ElraVel
                             }
 
                             // With no stars the inner loop still has to run once to test the
-                            // letter assignment. The ShowEtec exit then leaves after that single
+                            // letter assignment. The nextCombination exit then leaves after that single
                             // pass.
                             if (setDigitsCount)
                             {
@@ -1033,7 +1033,7 @@ namespace ElraVel
                                                 operationZero2Terms3 = 4 + ((zeroValues2Terms.Count - 1) * 2);
                                                 if (operationZero2Terms3 > nParticipantsItems_temp - 1)
                                                 {
-                                                    goto ShowEtec;
+                                                    goto nextCombination;
                                                 }
 
                                             }
@@ -1048,7 +1048,7 @@ namespace ElraVel
                                                 operationZero2Terms3 = 4 + (j2 * 2);
                                                 if (zeroValues2Terms[j2] > result2[operationZero2Terms3].Length)
                                                 {
-                                                    goto ShowEtec;
+                                                    goto nextCombination;
                                                 }
                                             }
 
@@ -1165,7 +1165,7 @@ namespace ElraVel
                                                         if ((j2 == result2[1].Length - 1) && (result2[2 * m + index].Length == result2[1].Length) && residue != 0 ||
                                                             (j2 == result2[1].Length - 1) && residue == 0 && result2[2 * m + index].Length == result2[1].Length + 1)
                                                         {
-                                                            goto ShowEtec;
+                                                            goto nextCombination;
                                                         }
                                                         // When the product has the extra top digit, that
                                                         // digit is the final carry itself. A fixed symbol
@@ -1178,7 +1178,7 @@ namespace ElraVel
                                                             if (result2[2 * m + index][j2 + 1] != '*' &&
                                                                 items[result2ints[2 * m + index][j2 + 1]] != residue)
                                                             {
-                                                                goto ShowEtec;
+                                                                goto nextCombination;
                                                             }
                                                             if (result2[2 * m + index][j2 + 1] == '*')
                                                             {
@@ -1186,7 +1186,7 @@ namespace ElraVel
                                                                 {
                                                                     if (items[j3] == residue)
                                                                     {
-                                                                        goto ShowEtec;
+                                                                        goto nextCombination;
                                                                     }
                                                                 }
                                                                 result2ints[2 * m + index][j2 + 1] = Array.IndexOf(items, residue);
@@ -1196,7 +1196,7 @@ namespace ElraVel
                                                         {
                                                             if (items[result2ints[2 * m + index][j2]] != k)
                                                             {
-                                                                goto ShowEtec;
+                                                                goto nextCombination;
                                                             }
                                                         }
                                                         else if (result2[2 * m + index][j2] == '*')
@@ -1210,7 +1210,7 @@ namespace ElraVel
                                                             {
                                                                 if (items[j3] == k)
                                                                 {
-                                                                    goto ShowEtec;
+                                                                    goto nextCombination;
                                                                 }
                                                             }
                                                             result2ints[2 * m + index][j2] = Array.IndexOf(items, k);
@@ -1295,7 +1295,7 @@ namespace ElraVel
                                                 {
                                                     if (items[result2ints[0][j1]] != k)
                                                     {
-                                                        goto ShowEtec;
+                                                        goto nextCombination;
                                                     }
                                                 }
                                                 else if (result2[0][j1] == '*')
@@ -1304,7 +1304,7 @@ namespace ElraVel
                                                     {
                                                         if (items[j3] == k)
                                                         {
-                                                            goto ShowEtec;
+                                                            goto nextCombination;
                                                         }
                                                     }
                                                     result2ints[0][j1] = Array.IndexOf(items, k);
@@ -1357,7 +1357,7 @@ namespace ElraVel
                                                     {
                                                         if (items[result2ints[4][j2 + zeroValues2Terms[0]]] != operationZero2Terms3)
                                                         {
-                                                            goto ShowEtec;
+                                                            goto nextCombination;
                                                         }
                                                     }
                                                     else if (result2[4][j2 + zeroValues2Terms[0]] == '*')
@@ -1366,7 +1366,7 @@ namespace ElraVel
                                                         {
                                                             if (items[j3] == operationZero2Terms3)
                                                             {
-                                                                goto ShowEtec;
+                                                                goto nextCombination;
                                                             }
                                                         }
                                                         result2ints[4][j2 + zeroValues2Terms[0]] = Array.IndexOf(items, operationZero2Terms3);
@@ -1399,7 +1399,7 @@ namespace ElraVel
                                                         }
                                                         else if (items[result2ints[4 + 2 * k][j1]] != items[result2ints[0][m]])
                                                         {
-                                                            goto ShowEtec;
+                                                            goto nextCombination;
                                                         }
                                                     }
                                                 }
@@ -1477,7 +1477,7 @@ namespace ElraVel
                                                         {
                                                             if (items[result2ints[k + 2][j1 + optionalVal]] != operationZero2Terms3)
                                                             {
-                                                                goto ShowEtec;
+                                                                goto nextCombination;
                                                             }
                                                         }
                                                         else if (result2[k + 2][j1 + optionalVal] == '*')
@@ -1486,7 +1486,7 @@ namespace ElraVel
                                                             {
                                                                 if (items[j3] == operationZero2Terms3)
                                                                 {
-                                                                    goto ShowEtec;
+                                                                    goto nextCombination;
                                                                 }
                                                             }
                                                             result2ints[k + 2][j1 + optionalVal] = Array.IndexOf(items, operationZero2Terms3);
@@ -1511,7 +1511,7 @@ namespace ElraVel
                                                                     {
                                                                         if (items[result2ints[j1][j3]] != 0)
                                                                         {
-                                                                            goto ShowEtec;
+                                                                            goto nextCombination;
                                                                         }
                                                                     }
                                                                 }
@@ -1531,7 +1531,7 @@ namespace ElraVel
                                                             {
                                                                 if (items[result2ints[j1][result2ints[j1].Length - 1]] == 0)
                                                                 {
-                                                                    goto ShowEtec;
+                                                                    goto nextCombination;
                                                                 }
                                                             }
                                                     }
@@ -1548,7 +1548,7 @@ namespace ElraVel
                                                                 }
                                                                 if (zeroTermsCnt > zeroTermsMax)
                                                                 {
-                                                                    goto ShowEtec;
+                                                                    goto nextCombination;
                                                                 }
                                                             }
                                                         }
@@ -1610,7 +1610,7 @@ namespace ElraVel
                                                                         {
                                                                             if (result2ints[termI][j1] == result2ints[termJ][j3])
                                                                             {
-                                                                                goto ShowEtec;
+                                                                                goto nextCombination;
                                                                             }
                                                                         }
 
@@ -1647,13 +1647,13 @@ namespace ElraVel
                                                                     tempCount = 0;
                                                                     if (nCommonSum > nCommonTerms[0])
                                                                     {
-                                                                        goto ShowEtec;
+                                                                        goto nextCombination;
                                                                     }
                                                                 }
                                                             }
                                                             if (nCommonSum != nCommonTerms[0])
                                                             {
-                                                                goto ShowEtec;
+                                                                goto nextCombination;
                                                             }
                                                         }
                                                     }
@@ -1679,7 +1679,7 @@ namespace ElraVel
                                                             }
                                                             if (notInRangeCount == (TermDigitValues[ii].Length - 2))
                                                             {
-                                                                goto ShowEtec;
+                                                                goto nextCombination;
                                                             }
                                                         }
                                                     }
@@ -1698,7 +1698,7 @@ namespace ElraVel
                                                                 if ((result3[i][j] == 'E' && oddsValues.Contains(items[result2ints[i][j]])) ||
                                                                     (result3[i][j] == 'O' && (!oddsValues.Contains(items[result2ints[i][j]]))))
                                                                 {
-                                                                    goto ShowEtec;
+                                                                    goto nextCombination;
                                                                 }
                                                             }
                                                         }
@@ -1723,7 +1723,7 @@ namespace ElraVel
                                                                     }
                                                                     if (!useingValues.Contains(items[result2ints[i][j]]))
                                                                     {
-                                                                        goto ShowEtec;
+                                                                        goto nextCombination;
                                                                     }
                                                                 }
                                                             }
@@ -1733,7 +1733,7 @@ namespace ElraVel
                                                             }
                                                             else
                                                             {
-                                                                goto ShowEtec;
+                                                                goto nextCombination;
                                                             }
                                                         }
                                                         else if (IsFromDigitsAlphabetOption)
@@ -1748,7 +1748,7 @@ namespace ElraVel
                                                                     }
                                                                     if (result2[i][j] != '*' && !useingValues.Contains(items[result2ints[i][j]]))
                                                                     {
-                                                                        goto ShowEtec;
+                                                                        goto nextCombination;
                                                                     }
                                                                 }
                                                             }
@@ -1758,7 +1758,7 @@ namespace ElraVel
                                                             }
                                                             else
                                                             {
-                                                                goto ShowEtec;
+                                                                goto nextCombination;
                                                             }
                                                         }
                                                         // In these modes only star cells are checked against
@@ -1777,13 +1777,13 @@ namespace ElraVel
                                                                     }
                                                                     if (result2[i][j] == '*' && !useingValues.Contains(items[result2ints[i][j]]))
                                                                     {
-                                                                        goto ShowEtec;
+                                                                        goto nextCombination;
                                                                     }
                                                                 }
                                                             }
                                                             if (alreadyChecked.Count != nParticipantsItems)
                                                             {
-                                                                goto ShowEtec;
+                                                                goto nextCombination;
                                                             }
                                                         }
                                                     }
@@ -1806,14 +1806,14 @@ namespace ElraVel
                                                                     {
                                                                         if (result2ints[zeroIndexValues[i]][charIndexValues[i]] != result2ints[zeroIndexValues[j]][charIndexValues[j]])
                                                                         {
-                                                                            goto ShowEtec;
+                                                                            goto nextCombination;
                                                                         }
                                                                     }
                                                                     else
                                                                     {
                                                                         if (result2ints[zeroIndexValues[i]][charIndexValues[i]] == result2ints[zeroIndexValues[j]][charIndexValues[j]])
                                                                         {
-                                                                            goto ShowEtec;
+                                                                            goto nextCombination;
                                                                         }
                                                                     }
                                                                 }
@@ -1851,7 +1851,7 @@ namespace ElraVel
                                                             if ((diffConditions[i] == "=" && equalsCheckList.Max() != diffQuantities[i])
                                                                 || (diffConditions[i] == "!" && checkList.Count != diffQuantities[i]))
                                                             {
-                                                                goto ShowEtec;
+                                                                goto nextCombination;
                                                             }
                                                         }
                                                     }
@@ -1881,21 +1881,21 @@ namespace ElraVel
                                                                 {
                                                                     if (repititionValue[ii] != useRepetition)
                                                                     {
-                                                                        goto ShowEtec;
+                                                                        goto nextCombination;
                                                                     }
                                                                 }
                                                                 else if ((repOption == ">"))
                                                                 {
                                                                     if (repititionValue[ii] < useRepetition)
                                                                     {
-                                                                        goto ShowEtec;
+                                                                        goto nextCombination;
                                                                     }
                                                                 }
                                                                 else // (repOption == "<")
                                                                 {
                                                                     if (repititionValue[ii] > useRepetition)
                                                                     {
-                                                                        goto ShowEtec;
+                                                                        goto nextCombination;
                                                                     }
                                                                 }
                                                             }
@@ -1910,13 +1910,13 @@ namespace ElraVel
                                                         // order. Any mismatch rejects the layout.
                                                         if (r != shiftings[0])
                                                         {
-                                                            goto ShowEtec;
+                                                            goto nextCombination;
                                                         }
                                                         for (int i = 0; i < DivSeqNulls.Length; i++)
                                                         {
                                                             if (DivSeqNulls[i] != shiftings[i + 1])
                                                             {
-                                                                goto ShowEtec;
+                                                                goto nextCombination;
                                                             }
                                                         }
                                                     }
@@ -2012,7 +2012,7 @@ namespace ElraVel
                                     }
 
 
-                                ShowEtec:
+                                nextCombination:
                                     if (setDigitsCount)
                                     {
                                         break;

@@ -48,7 +48,7 @@ public partial class MainPage : ContentPage
 				int cntDigitVals, dOptionLoops, digIndx;
 				int strLengthOne, firstProdLen;
 				bool isAllTwoComb = false;
-				bool IsAskPressed = false;
+				bool noStars = false;
 				bool IsFrontCycle = false;
 
 				char[][] charsTbl;
@@ -80,7 +80,7 @@ public partial class MainPage : ContentPage
 				List<int> cycDigsArray = new List<int>();
 				List<int> cycleLengths = new List<int>();
 
-				bool isFirstrCall = false;
+				bool reverseCombs = false;
 
 				InputTB_Text = Get_InputTB_Text();
 				string srcPuzzle = InputTB_Text;
@@ -390,7 +390,7 @@ public partial class MainPage : ContentPage
 				// the fixed assignment.
 				if (asterDigits == 0)
 				{
-					IsAskPressed = true;
+					noStars = true;
 				}
 
 				// One digit-slot index per enumerated position, in the order dividend, divisor,
@@ -663,23 +663,23 @@ public partial class MainPage : ContentPage
 					dOptionLoops = freeDigits;
 				}
 
-				isFirstrCall = false;
+				reverseCombs = false;
 
 				if (usePuzzleDigitsItself)
 				{
 					if (alphaValsCnt > 0)
 					{
-						GenCombs(cntDigitVals, startP, chkDivOptns, ref cycleCombinations, isFirstrCall);
+						GenCombs(cntDigitVals, startP, chkDivOptns, ref cycleCombinations, reverseCombs);
 					}
 				}
 				else
 				{
-					GenCombs(cntDigitVals, startP, chkDivOptns, ref cycleCombinations, isFirstrCall);
+					GenCombs(cntDigitVals, startP, chkDivOptns, ref cycleCombinations, reverseCombs);
 				}
-				isFirstrCall = true;
+				reverseCombs = true;
 				// The letter combinations and the free-digit combinations are built separately.
 				// The main loop pairs them up by the same index fCount2.
-				GenCombs(dOptionLoops, startP, chkDivOptns, ref tempCycleCombinations, isFirstrCall);
+				GenCombs(dOptionLoops, startP, chkDivOptns, ref tempCycleCombinations, reverseCombs);
 
 				// [dOptionNum, maxOption] is the range of slot indexes each star may take. When
 				// dOptionNum is above zero, the slots below it belong to letters and literal
@@ -802,7 +802,7 @@ public partial class MainPage : ContentPage
 								permCounters[permLevel]++;
 							}
 
-							if (IsAskPressed)
+							if (noStars)
 								actStars = 1;
 
 							starLevel = 0;
@@ -1742,7 +1742,7 @@ public partial class MainPage : ContentPage
 								LblLoopKiller:;
 									// With no stars to enumerate, one check is all that is needed,
 									// so the star loop stops here.
-									if (IsAskPressed)
+									if (noStars)
 										break;
 
 									lastVect[starLevel]++;

@@ -70,9 +70,6 @@ public partial class MainPage : ContentPage
 
 	List<int> checkList = new List<int>();
 	List<int> countList = new List<int>();
-	/// <summary>
-	/// Holds every value the checker can accept, as the comment on this line states.
-	/// </summary>
 	List<int> refList = new List<int>(); // All possible checker values
 
 	/// <summary>

@@ -14,7 +14,7 @@ void OnAlphaFreeHelp(object sender, TappedEventArgs e)
 // zero, so no indentation is stripped and the leading spaces that line up the puzzle diagrams stay
 // as typed. If the closing quotes are indented, every text line must start with at least that much
 // whitespace or the file will not compile.
-var alphaHelpSB = """
+var alphaHelp = """
 
 
 * * *
@@ -73,7 +73,7 @@ and leave it unchecked.
 """;
 // The popup shows the string as built, so the blank lines at the start and end become visible
 // padding around the text.
-ShowMessagePopup(alphaHelpSB);
+ShowMessagePopup(alphaHelp);
 }
 
 	
@@ -85,7 +85,7 @@ void OnAsteriskFreeHelp(object sender, TappedEventArgs e)
 {
 // The literal's first and last line breaks are dropped, but the empty lines inside are kept as
 // vertical spacing.
-var asteriskHelpSB = """
+var asteriskHelp = """
 
 
 * * *
@@ -123,7 +123,7 @@ see Mul example 2
 
 
 """;
-ShowMessagePopup(asteriskHelpSB);
+ShowMessagePopup(asteriskHelp);
 }
 	
 /// <summary>
@@ -134,7 +134,7 @@ void OnEvensandOddsHelp(object sender, TappedEventArgs e)
 {
 		// The E and O grids rely on column alignment. Changing the spaces before any row shifts
 		// the columns and breaks the example.
-		var evensOddsHelpSB = """
+		var evensOddsHelp = """
 
 *** 
     Added field for other
@@ -209,7 +209,7 @@ one of the E's
 See Mul Example 17
 
 """;
-ShowMessagePopup(evensOddsHelpSB);
+ShowMessagePopup(evensOddsHelp);
 }
 
 /// <summary>
@@ -219,7 +219,7 @@ void OnTermsShiftingsHelp(object sender, TappedEventArgs e)
 {
 	// The division sketch uses spaces to mark each partial term's offset, and the arrow points at
 	// the shifted row. Keep the columns as they are.
-	var termsShiftingsHelpSB = """
+	var termsShiftingsHelp = """
 
 
 Terms Shiftings Help
@@ -262,7 +262,7 @@ See Div Example 2.
 
 
 """;
-	ShowMessagePopup(termsShiftingsHelpSB);
+	ShowMessagePopup(termsShiftingsHelp);
 }
 
 /// <summary>
@@ -271,9 +271,7 @@ See Div Example 2.
 /// </summary>
 void OnAllowStartWithZeroTermsHelp(object sender, TappedEventArgs e)
 {
-	// The name differs from the pattern used elsewhere, but it is only a local passed straight to
-	// the popup.
-	var allowStartWitZeroTerms = """
+	var allowStartWithZeroTermsHelp = """
 
 
 Allow Start With Zero Terms Help
@@ -302,7 +300,7 @@ and double tap the RED mark
 
 
 """;
-	ShowMessagePopup(allowStartWitZeroTerms);
+	ShowMessagePopup(allowStartWithZeroTermsHelp);
 }
 
 /// <summary>
@@ -313,7 +311,7 @@ void OnRemoveZeroTermsHelp(object sender, TappedEventArgs e)
 {
 	// The second sketch has one more partial row than the first, and the text's "3 terms instead
 	// of 4" depends on that difference.
-	var removeZeroTermsHelpSB = """
+	var removeZeroTermsHelp = """
 
 
 Remove Zero Terms Help
@@ -356,7 +354,7 @@ See Help Mul Example 11.
 
 
 """;
-	ShowMessagePopup(removeZeroTermsHelpSB);
+	ShowMessagePopup(removeZeroTermsHelp);
 }
 
 	
@@ -508,7 +506,7 @@ void OnTermsDiffDigitsHelp(object sender, TappedEventArgs e)
 {
 	// This text ends with the same term and digit index diagram as the nCommon, Term Digit Values
 	// and Couple texts. A change to the numbering must be made in all four.
-	var termsDiffDigitsHelpSB = """
+	var termsDiffDigitsHelp = """
 
 
 ***
@@ -610,8 +608,7 @@ from left to right as follows
 
 
 """;
-	// Like the other handlers, this passes the finished string to the popup and returns.
-	ShowMessagePopup(termsDiffDigitsHelpSB);
+	ShowMessagePopup(termsDiffDigitsHelp);
 }
 
 /// <summary>
@@ -843,7 +840,7 @@ void OnCheckSetsHelp(object sender, TappedEventArgs e)
 {
 	// The double tap order given here is Check Sets, ReversSet1, Mini Offset, Maxi Offset, then
 	// back to Check Sets. This is the longest text and also ends with the shared index diagram.
-	var checkSetHelpSB = """
+	var checkSetsHelp = """
 
 Couple Cryptarithm help
 -----------------------
@@ -1029,8 +1026,6 @@ from left to right as follows
 
 
 """;
-	// The handler's closing brace is indented more than the others. That has no effect on the
-	// class structure.
-	ShowMessagePopup(checkSetHelpSB);
-	}
+	ShowMessagePopup(checkSetsHelp);
+}
 }
