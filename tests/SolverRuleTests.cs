@@ -4,9 +4,9 @@ using Xunit;
 namespace ElraVel.Tests;
 
 /// <summary>
-/// Results the solvers got wrong: each puzzle here was mis-solved before its mend.
+/// Rules of the solvers that a wrong result would break: each puzzle here tests one of them.
 /// </summary>
-public class SlipTests
+public class SolverRuleTests
 {
 	const string DigitsItself = "check digitsItselfCKB";
 
